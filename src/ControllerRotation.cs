@@ -17,7 +17,7 @@ public class ControllerRotation : MonoBehaviour
 	public virtual void Update()
 	
 	    {
-	        transform.rotation = Quaternion.Euler(transform.rotation.x,camera_.transform.rotation.y,transform.rotation.y);
+	        transform.rotation = Quaternion.Euler(transform.eulerAngles.x,camera_.transform.eulerAngles.y,transform.eulerAngles.z);
 		
 	    }
 	

@@ -65,3 +65,9 @@ using System.Runtime;
 		    {
 		    }
 	}
+
+	public enum Fade
+	{
+		In,
+		Out
+	}
