@@ -198,15 +198,15 @@ namespace UnityEngine
 		public static bool Raycast(Ray ray, out RaycastHit hit, float distance)
 		{
 			hit = new RaycastHit { distance = distance };
-			foreach (GameObject o in GameObject.all.Where(o => o.active && o.GetComponent(typeof(Collider)) != null))
+			foreach (Collider c in GameObject.all.Where(o => o.active).Select(o => o.GetComponent(typeof(Collider))).OfType<Collider>())
 			{
-				Vector3 to = o.transform.position - ray.origin;
-				float along = Vector3.Dot(to, ray.direction), radius = ((Collider)o.GetComponent(typeof(Collider))).radius;
+				Vector3 to = c.transform.position - ray.origin;
+				float along = Vector3.Dot(to, ray.direction);
 				// NaN where the ray's line passes the sphere by, so that both tests fail.
-				float half = (float)Math.Sqrt(radius * radius - Vector3.Dot(to, to) + along * along);
+				float half = (float)Math.Sqrt(c.radius * c.radius - Vector3.Dot(to, to) + along * along);
 				if (along + half >= 0 && along - half <= hit.distance)
 				{
-					hit.collider = (Collider)o.GetComponent(typeof(Collider));
+					hit.collider = c;
 					hit.distance = Math.Max(0, along - half);
 				}
 			}
