@@ -71,6 +71,7 @@ namespace UnityEngine
 		internal override bool Alive() => all.Contains(this);
 		public Renderer renderer => (Renderer)GetComponent(typeof(Renderer));
 		public static GameObject Find(string name) => all.Find(o => o.active && o.name == name);
+		internal static IEnumerable<T> Active<T>() => all.Where(o => o.active).SelectMany(o => o.components.OfType<T>());
 		public Component GetComponent(Type type) => components.Find(type.IsInstanceOfType);
 		public T AddComponent<T>() where T : Component, new() { T c = new T { gameObject = this }; components.Add(c); return c; }
 		public void SetActive(bool value) => active = value;
@@ -171,7 +172,7 @@ namespace UnityEngine
 	public class Terrain : Component
 	{
 		public float detailObjectDensity;
-		public static Terrain activeTerrain => (Terrain)GameObject.all.Where(o => o.active).Select(o => o.GetComponent(typeof(Terrain))).FirstOrDefault(t => t != null);
+		public static Terrain activeTerrain => GameObject.Active<Terrain>().FirstOrDefault();
 		internal override string Show() => $" density={detailObjectDensity:0.##}";
 	}
 
@@ -198,7 +199,7 @@ namespace UnityEngine
 		public static bool Raycast(Ray ray, out RaycastHit hit, float distance)
 		{
 			hit = new RaycastHit { distance = distance };
-			foreach (Collider c in GameObject.all.Where(o => o.active).Select(o => o.GetComponent(typeof(Collider))).OfType<Collider>())
+			foreach (Collider c in GameObject.Active<Collider>())
 			{
 				Vector3 to = c.transform.position - ray.origin;
 				float along = Vector3.Dot(to, ray.direction);
@@ -323,7 +324,7 @@ namespace UnityEngine
 			return string.Join(" | ", objects.Prepend($"t={Time.time:0.0} {Application.loadedLevelName}").Concat(GUI.drawn));
 		}
 
-		static List<MonoBehaviour> Live() => GameObject.all.Where(o => o.active).SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(b => b.enabled).ToList();
+		static List<MonoBehaviour> Live() => GameObject.Active<MonoBehaviour>().Where(b => b.enabled).ToList();
 		static object Call(MonoBehaviour b, string name) => b.GetType().GetMethod(name, Type.EmptyTypes)?.Invoke(b, null);
 	}
 }
