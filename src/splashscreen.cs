@@ -23,13 +23,10 @@ using System.Runtime;
 		
 		    {
                 
-		        int a;
 		        // Alpha is zeroed before the first wait so the image starts invisible.
-		        int num =(a=0);
-		        Color color;
-		        Color color2 = (color=guiObject.color);
-		        color2.a =  a;
-		        guiObject.color = color2;
+		        Color color = guiObject.color;
+		        color.a = 0;
+		        guiObject.color = color;
 		        yield return new WaitForSeconds(0.5f);
 		        yield return StartCoroutine_Auto(FadeGUITexture(guiObject,fadeTime,Fade.In));
 		        yield return new WaitForSeconds(0.25f);
@@ -50,12 +47,10 @@ using System.Runtime;
 		        while (i < 1.0f)
 		        {
 		            i += step * Time.deltaTime;
-		            Color color;
-		            Color color2 = color = guiObject.color;
-		            float a;
+		            Color color = guiObject.color;
 		            // Alpha runs between 0 and 0.5, not 0 and 1.
-		            color2.a =  a =Mathf.Lerp(start,end,i) * 0.5f;
-		            guiObject.color = color2;
+		            color.a = Mathf.Lerp(start,end,i) * 0.5f;
+		            guiObject.color = color;
 		            yield return null;
 		        }
 		    }
