@@ -27,11 +27,10 @@ using System.Runtime;
 		    {
 		        // Frames loop on elapsed time; at 1 fps with 4 frames, second 5 shows frame 1.
 		        // frames must not be empty.
-		        int index = (int)((Time.time * (float)framesPerSecond) % frames.Length);
+		        int index = (int)((Time.time * framesPerSecond) % frames.Length);
 		        renderer.material.mainTexture = frames[index];
 		        if( Input.touchCount > 0 )
 		            {
-		                GameObject controller = GameObject.Find("Dive_Camera");
 		                AutoFade.LoadLevel(level,3,1,Color.black);
 		            }
 		    }
@@ -40,7 +39,7 @@ using System.Runtime;
 		
 		    {
 		        // A 10-pixel wide, full-height line centred horizontally.
-		        GUI.DrawTexture(new Rect((float)(Screen.width/2-5),0,10,Screen.height),LineTexture);
+		        GUI.DrawTexture(new Rect(Screen.width/2-5,0,10,Screen.height),LineTexture);
 		    }
 		
 		public virtual void Main()
