@@ -22,8 +22,7 @@ using Boo.Lang.Runtime;
 		        Grass=false;
 		        // Quality levels 0 to 5 map to densities 0 to 1; any other level keeps the
 		        // constructor's 1.0.
-		        int tem = QualitySettings.GetQualityLevel();
-		        switch (tem)
+		        switch (QualitySettings.GetQualityLevel())
 		{
 		    case 0:
 		        DensityLevel =0;
