@@ -45,7 +45,7 @@ using UnityEngine;
 		        // Fires once timeleft reaches or passes zero, every 0.5 seconds by default.
 		        if( !(timeleft > 0) )
 		            {
-		                guiText.text = "" + (accum / frames).ToString("f2");
+		                guiText.text = (accum / frames).ToString("f2");
 		                timeleft = updateInterval;
 		                accum = 0;
 		                frames = 0;
