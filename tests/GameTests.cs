@@ -5,10 +5,10 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// The jobs, played through the player's levels; each test starts from a level with nothing in it.
-public class JobTests
+// The game's scripts, played through the player's levels; each test starts from a level with nothing in it.
+public class GameTests
 {
-	public JobTests()
+	public GameTests()
 	{
 		GameObject.all.Clear();
 		Time.time = 0;
